@@ -25,7 +25,9 @@ namespace Numbering
 
 		public void Dispose()
 		{
+			string dir = Environment.CurrentDirectory;
 			Environment.CurrentDirectory = oldDir;
+			Directory.Delete(dir, true);
 		}
 
 		static string Text(Form form, string name)
