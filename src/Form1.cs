@@ -485,10 +485,10 @@ namespace Numbering
 			Brush 	printBrush = new SolidBrush(Color.Black);
 
 			int length =  numberString.Length ;
-			// The number's x is centred inside the box from printX to printSizeX, assuming each
-			// character is about printFontSize wide. For example, with printX 0, a width of 188,
-			// font size 64 and "12", it gives 94 - 64 = 30.
-			NumberDispX = (printSizeX-printX)/2 - printFontSize*length/2 ;
+			// The number's x is centred inside the frame drawn at printX, printSizeX wide, assuming
+			// each character is about printFontSize wide. For example, with printX 0, a width of
+			// 188, font size 64 and "12", it gives 94 - 64 = 30.
+			NumberDispX = printX + printSizeX/2 - printFontSize*length/2 ;
 
 			e.Graphics.DrawString( numberString, printFont, printBrush, new PointF(NumberDispX, NumberDispY));
 
@@ -547,8 +547,8 @@ namespace Numbering
 			int SubTextDistance = (int) ( (pY5-pY4) *0.8f) ;
 			// bmpPrint still holds the barcode image at this point, because the QR code image has
 			// not been fetched yet. Moving the QR step above this line would shift the subtext
-			// position.
-			int SubTextTopline =  (int) (pY6+bmpPrint.Height-10);
+			// position. With no image yet, the height counts as 0.
+			int SubTextTopline =  (int) (pY6+(bmpPrint != null ? bmpPrint.Height : 0)-10);
 
 			string SubText1 = "QRコードにリンクすると";
 			string SubText2 = "順番を確認できます";
@@ -571,8 +571,8 @@ namespace Numbering
 			Pen blackPen = new Pen(Color.Black);
 
 			// The frame height is based on the QR code image held in bmpPrint, so the frame ends
-			// at the QR code's bottom edge. printSizeY is not used here.
-			e.Graphics.DrawRectangle(blackPen, new Rectangle((int)printX, (int)printY, (int)printSizeX , (int)pY7+bmpPrint.Height));
+			// at the QR code's bottom edge (at pY7 with no image). printSizeY is not used here.
+			e.Graphics.DrawRectangle(blackPen, new Rectangle((int)printX, (int)printY, (int)printSizeX , (int)pY7+(bmpPrint != null ? bmpPrint.Height : 0)));
 
 
 		}
