@@ -580,8 +580,8 @@ namespace Numbering
 
 		void button4_Click(object sender, EventArgs e)
 		{
-			// The settings form receives this form, and presumably writes back through the
-			// ReceiveData setters.
+			// The settings form receives this form and writes back through the ReceiveData
+			// setters.
 			Form3 f = new Form3(this);
 			f.StartPosition = FormStartPosition.CenterScreen;
 			f.Show();
